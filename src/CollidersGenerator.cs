@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class CollidersGenerator : MonoBehaviour
+{
+	public CollidersGenerator()
+	{
+	}
+
+	private void Start()
+	{
+		// Any collider type already present counts, so nothing is added or replaced.
+		if (base.GetComponent<Collider>() == null)
+		{
+			BoxCollider boxCollider = base.gameObject.AddComponent<BoxCollider>();
+		}
+	}
+
+	private void Update()
+	{
+	}
+}

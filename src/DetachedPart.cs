@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class DetachedPart : MonoBehaviour {
+    private Rigidbody body;
+
+    public DetachedPart() {
+    }
+
+    private void Start () {
+        body = GetComponent<Rigidbody>();
+    }
+    
+    private void Update () {
+        // Once asleep the piece stops colliding and ignores gravity; nothing here turns these back
+        // on.
+        if (body.IsSleeping()) {
+            body.detectCollisions = false;
+            GetComponent<Collider>().enabled = false;
+            body.useGravity = false;
+        }
+    }
+
+
+    public void Pause(bool isPaused) {
+        if (isPaused) {
+            // Kinematic first so physics cannot move the piece while paused; WakeUp resumes it.
+            GetComponent<Rigidbody>().isKinematic = true;
+            GetComponent<Rigidbody>().Sleep();
+        } else {
+            GetComponent<Rigidbody>().isKinematic = false;
+            GetComponent<Rigidbody> ().WakeUp();
+        }
+    }
+}
