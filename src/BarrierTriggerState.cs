@@ -18,6 +18,11 @@ public class BarrierTriggerState : IObjectState{
 	/// buffer.
 	/// </summary>
 	public BarrierTriggerState(int recordsBufferSize){
+		isPlaying = new ValueChangeTracker<bool>();
+		animTime = new ValueChangeTracker<float>();
+		speed = new ValueChangeTracker<float>();
+		rotation = new ValueChangeTracker<Quaternion>();
+		inZone = new ValueChangeTracker<int>();
 		records = new BarrierTriggerStateRecord[recordsBufferSize];
 		for(int i = 0; i < recordsBufferSize; ++i ){
 			records[i] = new BarrierTriggerStateRecord();

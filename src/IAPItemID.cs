@@ -1,0 +1,4 @@
+namespace IAP
+{
+	public enum IAPItemID { CoinsSmall, CoinsLarge, UnlockAllCars }
+}

@@ -1,0 +1,4 @@
+public interface IObjectState
+{
+	void Clear();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Label : MonoBehaviour
+{
+	public string Text { get; set; }
+}
