@@ -128,7 +128,7 @@ namespace UnityEngine
 				behaviour.Call("Start");
 			}
 			foreach (Behaviour behaviour in Running()) if (behaviour.started && behaviour.isActiveAndEnabled) behaviour.Call("Update");
-			foreach (MonoBehaviour behaviour in Running().OfType<MonoBehaviour>()) if (behaviour.gameObject.activeSelf) behaviour.ResumeCoroutines();
+			foreach (MonoBehaviour behaviour in Running().OfType<MonoBehaviour>()) behaviour.ResumeCoroutines();
 		}
 
 		public static void UnloadScene()
