@@ -11,9 +11,9 @@ public class DetachedPart : MonoBehaviour {
     }
     
     private void Update () {
-        // Once asleep the piece stops colliding and ignores gravity; nothing here turns these back
-        // on.
-        if (body.IsSleeping()) {
+        // Once asleep, and not paused, the piece stops colliding and ignores gravity; nothing here
+        // turns these back on.
+        if (body.IsSleeping() && !body.isKinematic) {
             body.detectCollisions = false;
             GetComponent<Collider>().enabled = false;
             body.useGravity = false;

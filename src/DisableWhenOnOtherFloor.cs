@@ -37,6 +37,7 @@ public class DisableWhenOnOtherFloor : MonoBehaviour
     void OnDestroy()
     {
         Performance.DevicePerformance.Instance.PerformanceClassChanged -= HandlePerformanceClassChanged;
+        ParkingGame.Gameplay.GameManager.Instance.VehicleLoaded -= HandleVehicleLoaded;
     }
 
     private void HandleVehicleLoaded()

@@ -17,6 +17,7 @@ namespace UnityEngine
 		{
 			GameObject gameObject = (GameObject)obj;
 			foreach (Behaviour behaviour in gameObject.components.OfType<Behaviour>().Where(b => b.awoken)) behaviour.Call("OnDestroy");
+			foreach (Component component in gameObject.components) component.gameObject = null;
 			GameObject.all.Remove(gameObject);
 		}
 	}

@@ -49,6 +49,8 @@ public class MenuFloorAndShopTests : SceneTest
 		game.LoadLevel(new GameObject("LowCar"));
 		Run(5);
 		Assert.False(mesh.enabled);
+		Object.Destroy(mesh.gameObject);
+		game.LoadLevel(new GameObject("NextCar"));
 	}
 
 	static GameObject Price(IAPItemID itemID, bool withLabel)

@@ -36,13 +36,14 @@ public class PlacementAndPartsTests : SceneTest
 		Collider collider = body.gameObject.AddComponent<BoxCollider>();
 		DetachedPart part = body.gameObject.AddComponent<DetachedPart>();
 		Run(1);
+		part.Pause(true);
+		Assert.True(body.isKinematic && body.IsSleeping());
+		Run(1);
+		part.Pause(false);
+		Assert.False(body.isKinematic || body.IsSleeping());
 		Assert.True(body.detectCollisions && collider.enabled && body.useGravity);
 		body.Sleep();
 		Run(1);
 		Assert.False(body.detectCollisions || collider.enabled || body.useGravity);
-		part.Pause(true);
-		Assert.True(body.isKinematic && body.IsSleeping());
-		part.Pause(false);
-		Assert.False(body.isKinematic || body.IsSleeping());
 	}
 }
