@@ -9,7 +9,7 @@ public class GUIController : MonoBehaviour {
 		MenuManager.Instance.MenuOpen += HandleMenuOpen;
 		if(ParkingGame.Gameplay.GameManager.Instance)
 		{
-		ParkingGame.Gameplay.GameManager.Instance.LevelLoaded += HandleMenuOpen;
+		ParkingGame.Gameplay.GameManager.Instance.LevelLoaded += HandleLevelLoaded;
 		}
 
 		StartCheck();
@@ -26,7 +26,7 @@ public class GUIController : MonoBehaviour {
 
 		if(ParkingGame.Gameplay.GameManager.Instance != null)
 		{
-		   ParkingGame.Gameplay.GameManager.Instance.LevelLoaded -= HandleMenuOpen;
+		   ParkingGame.Gameplay.GameManager.Instance.LevelLoaded -= HandleLevelLoaded;
 		}
 
 	}
@@ -52,9 +52,9 @@ public class GUIController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Bound to LevelLoaded; a finished level load always hides this object.
+	/// A finished level load always hides this object.
 	/// </summary>
-	private void HandleMenuOpen()
+	private void HandleLevelLoaded()
 	{
 		gameObject.SetActive(false);
 	}

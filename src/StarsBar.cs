@@ -25,7 +25,7 @@ public class StarsBar : MonoBehaviour
 	
 	void Awake()
 	{
-		GameManager.Instance.VehicleLoaded += LevelLoaded;
+		GameManager.Instance.VehicleLoaded += HandleVehicleLoaded;
 	}
 	
 	void OnDestroy()
@@ -33,7 +33,7 @@ public class StarsBar : MonoBehaviour
 		// GameManager may already be gone during shutdown.
 		if(GameManager.Instance != null)
 		{
-			GameManager.Instance.VehicleLoaded -= LevelLoaded;
+			GameManager.Instance.VehicleLoaded -= HandleVehicleLoaded;
 		}
 	}
 	
@@ -61,10 +61,10 @@ public class StarsBar : MonoBehaviour
 		{
 			// Converts the star count to a zero-based index; zero stars gives -1, which is
 			// skipped.
-			int newCount = GameManager.Instance.Score.CalculateStarsCount() - 1;
-			if(newCount < stars.Length && newCount >= 0)
+			int newStar = GameManager.Instance.Score.CalculateStarsCount() - 1;
+			if(newStar < stars.Length && newStar >= 0)
 			{
-				ManageCurrentStar(newCount);
+				ManageCurrentStar(newStar);
 			}
 		}
 	}
@@ -153,7 +153,7 @@ public class StarsBar : MonoBehaviour
 		obj.Stop();
 	}
 	
-	private void LevelLoaded()
+	private void HandleVehicleLoaded()
 	{		
 		// Starting above the last index makes the first check only adopt the earned star as
 		// current without turning any star off, since every star was just reset to on.
