@@ -4,7 +4,6 @@ using System;
 [Serializable]
 public class BarrierTriggerStateRecord : IFrameRecord{
 	
-	#region IFrameRecord implementation
 	public BarrierTriggerStateRecord ()
 	{
 		// -1 means no frame recorded yet; Clear resets slots to this same value.
@@ -26,6 +25,4 @@ public class BarrierTriggerStateRecord : IFrameRecord{
 	{
 		FrameTime = frameTime;
 	}
-	
-	#endregion
 }

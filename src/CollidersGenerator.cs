@@ -11,7 +11,7 @@ public class CollidersGenerator : MonoBehaviour
 		// Any collider type already present counts, so nothing is added or replaced.
 		if (base.GetComponent<Collider>() == null)
 		{
-			BoxCollider boxCollider = base.gameObject.AddComponent<BoxCollider>();
+			base.gameObject.AddComponent<BoxCollider>();
 		}
 	}
 
