@@ -6,10 +6,6 @@ public class AspectMoveController : MonoBehaviour
 	public bool iphoneWide;
 	public Vector3 offset;
 
-	public AspectMoveController()
-	{
-	}
-
 	private void Start()
 	{
 		// Offset is added once; aspects from 1.5 to under 1.7 stay put.

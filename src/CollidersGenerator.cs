@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class CollidersGenerator : MonoBehaviour
 {
-	public CollidersGenerator()
-	{
-	}
-
 	private void Start()
 	{
 		// Any collider type already present counts, so nothing is added or replaced.

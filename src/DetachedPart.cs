@@ -3,9 +3,6 @@ using UnityEngine;
 public class DetachedPart : MonoBehaviour {
     private Rigidbody body;
 
-    public DetachedPart() {
-    }
-
     private void Start () {
         body = GetComponent<Rigidbody>();
     }
